@@ -1,12 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using QBFC13Lib;
 using QuickBooksApp.Data;
 using QuickBooksApp.QuickBookDesk;
 using QuickBooksApp.ElteNia;
-using meldevex;
-using meldevex.model;
+using QuickBooksApp.meldevex;
+using QuickBooksApp.meldevex.model;
 
 namespace RenriRa
 {

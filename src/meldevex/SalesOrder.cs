@@ -1,4 +1,4 @@
-namespace meldevex
+namespace QuickBooksApp.meldevex
 {
     /// <summary>
     /// Sales order header. It sits in the root namespace, not in model, so code using it needs that

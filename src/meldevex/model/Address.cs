@@ -1,4 +1,4 @@
-namespace meldevex.model
+namespace QuickBooksApp.meldevex.model
 {
     /// <summary>
     /// Plain data holder for one address row. Every field is a string, so numbers, flags and

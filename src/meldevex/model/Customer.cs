@@ -1,4 +1,4 @@
-namespace meldevex.model
+namespace QuickBooksApp.meldevex.model
 {
     /// <summary>
     /// Customer record with every value held as text. There is no validation, so any field may be

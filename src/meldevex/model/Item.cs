@@ -1,4 +1,4 @@
-namespace meldevex.model
+namespace QuickBooksApp.meldevex.model
 {
     /// <summary>
     /// Item record with no typed fields. Quantities and prices are strings and need parsing before

@@ -1,4 +1,4 @@
-namespace meldevex.model
+namespace QuickBooksApp.meldevex.model
 {
     /// <summary>
     /// Line pricing for a purchase order, held as text.

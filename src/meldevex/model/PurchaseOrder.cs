@@ -1,4 +1,4 @@
-namespace meldevex.model
+namespace QuickBooksApp.meldevex.model
 {
     /// <summary>
     /// Purchase order header with every field held as text.
