@@ -167,7 +167,7 @@ namespace RenriRa
                         string addCustomer = RequestFunction.addCustomer(item.name);
                         if (addCustomer == "3100")
                         {
-                            RequestFunction.addVendor(item.name + " Customer");
+                            RequestFunction.addCustomer(item.name + " Customer");
                         }
                     }
 

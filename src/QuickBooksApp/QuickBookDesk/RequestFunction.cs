@@ -248,9 +248,9 @@ namespace QuickBooksApp.QuickBookDesk
 
             statusDoc.InnerXml = RequestXml;
 
-            // The statusCode is read from VendorAddRs elements, so if none are present this
-            // returns null.
-            XmlNodeList statusCode = statusDoc.GetElementsByTagName("VendorAddRs");
+            // The last CustomerAddRs statusCode is returned, or null when the response has no
+            // such element.
+            XmlNodeList statusCode = statusDoc.GetElementsByTagName("CustomerAddRs");
 
             foreach (XmlNode stats in statusCode)
             {
