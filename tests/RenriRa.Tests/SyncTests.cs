@@ -1,0 +1,122 @@
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using QuickBooksApp.Data;
+using QuickBooksApp.ElteNia;
+using QuickBooksApp.QuickBookDesk;
+using Xunit;
+
+namespace RenriRa.Tests
+{
+    /// <summary>
+    /// The web service's side of the jobs: DaltaVio's replacement read through MainFunction, and
+    /// Form1's syncs writing its orders into the request processor stand-in.
+    /// </summary>
+    public class SyncTests
+    {
+        [Fact]
+        public void LogInAnswersTheUserAndShowsErrorForAWrongPassword()
+        {
+            using (var ws = new Workspace())
+            using (var web = new DaltaVio(ws))
+            {
+                var reply = MainFunction.LogIn(web.Url + "/userLogin.html?uid=admin&pwd=secret").Result.Split('~');
+                Assert.Equal(new[] { "7", "Ana+Reyes" }, new[] { reply[0], reply[4] });
+                Assert.NotEmpty(reply[2]);
+
+                Task<string> refused = MainFunction.LogIn(web.Url + "/userLogin.html?uid=admin&pwd=wrong");
+                Assert.True(MessageBoxes.CloseNext(), "no error message was shown");
+                Assert.Null(refused.Result);
+            }
+        }
+
+        [Fact]
+        public void GetMapsFieldsByPositionWithTheTrailingComma()
+        {
+            using (var ws = new Workspace())
+            using (var web = new DaltaVio(ws))
+            using (new Form1())
+            {
+                web.SignIn();
+                var orders = MainFunction.getSOListAsync().Result;
+                Assert.Equal(new[] { "SO-2001", "SO-2002", "SO-2003" }, orders.Select(o => o.soNum));
+                var order = orders[1];
+                Assert.Equal(new[] { "202", "CPO-78", "31", "Mabolo%20Foods", "FedEx", "", "1700100000000", "2023-11-22" },
+                    new[] { order.id, order.poNum, order.customerId, order.name, order.carrier, order.carrierMethod, order.modifiedTime, order.shipDate });
+            }
+        }
+
+        [Fact]
+        public void PurchaseOrderSyncWritesEveryOrderThenModifiesAChangedOne()
+        {
+            using (var ws = new Workspace())
+            using (var web = new DaltaVio(ws))
+            using (var form = new Form1())
+            {
+                web.SignIn();
+                MessageLoop.Run(form.checkPOProperty);
+
+                var company = ws.Company();
+                Assert.Equal(new[] { "Acme Supply", "Cebu Traders" }, company.Elements("VendorRet").Select(v => (string)v.Element("Name")));
+                Assert.Equal(new[] { "UPS", "FedEx", "DHL" }, company.Elements("ShipMethodRet").Select(v => (string)v.Element("Name")));
+                // Only lines with an empty isTaxed flag count toward the total
+                var first = ws.Order("PurchaseOrder", "PO-1001");
+                Assert.Equal("Acme Supply", (string)first.Element("VendorRef").Element("FullName"));
+                Assert.Equal(new[] { "14.50", "14.50" }, first.Elements("PurchaseOrderLineRet").Select(l => (string)l.Element("Amount")));
+                Assert.Equal("5.50", (string)ws.Order("PurchaseOrder", "PO-1003").Element("PurchaseOrderLineRet").Element("Amount"));
+                Assert.Equal(DateTime.Today, form.getlastSyncDate());
+
+                // The next run takes only what changed since the last sync date, and modifies it
+                web.SetField("po", "id", "102", "modifiedTime", DateTimeOffset.UtcNow.ToUnixTimeMilliseconds().ToString());
+                web.SetField("poDetail", "poId", "102", "itemPrice", "9");
+                string txnId = (string)ws.Order("PurchaseOrder", "PO-1002").Element("TxnID");
+                string untouched = (string)first.Element("EditSequence");
+                MessageLoop.Run(form.checkPOProperty);
+
+                Assert.Equal(3, ws.Company().Elements("PurchaseOrderRet").Count());
+                var changed = ws.Order("PurchaseOrder", "PO-1002");
+                Assert.Equal(txnId, (string)changed.Element("TxnID"));
+                Assert.Equal("9.00", (string)changed.Element("PurchaseOrderLineRet").Element("Amount"));
+                Assert.Equal(untouched, (string)ws.Order("PurchaseOrder", "PO-1001").Element("EditSequence"));
+            }
+        }
+
+        [Fact]
+        public void SalesOrderSyncWritesEveryOrderWithItsCustomer()
+        {
+            using (var ws = new Workspace())
+            using (var web = new DaltaVio(ws))
+            using (var form = new Form1())
+            {
+                web.SignIn();
+                MessageLoop.Run(form.checkSOProperty);
+
+                var company = ws.Company();
+                Assert.Equal(new[] { "Mabolo Foods", "Liloan Hardware" }, company.Elements("CustomerRet").Select(c => (string)c.Element("Name")));
+                Assert.Equal(3, company.Elements("SalesOrderRet").Count());
+                var second = ws.Order("SalesOrder", "SO-2002");
+                Assert.Equal("Mabolo Foods", (string)second.Element("CustomerRef").Element("FullName"));
+                // An empty carrierMethod becomes UPS
+                Assert.Equal("UPS", (string)second.Element("FOB"));
+                Assert.Equal(new[] { "9.75", "9.75" }, second.Elements("SalesOrderLineRet").Select(l => (string)l.Element("Amount")));
+            }
+        }
+
+        [Fact]
+        public void CustomerNameHeldByAVendorAddsNameCustomer()
+        {
+            using (var ws = new Workspace())
+            using (var web = new DaltaVio(ws))
+            using (var form = new Form1())
+            {
+                web.SignIn();
+                RequestFunction.addVendor("Mabolo Foods");
+                MessageLoop.Run(form.checkSOProperty);
+
+                var company = ws.Company();
+                Assert.Equal(new[] { "Mabolo Foods Customer", "Liloan Hardware" }, company.Elements("CustomerRet").Select(c => (string)c.Element("Name")));
+                Assert.Equal(new[] { "Mabolo Foods" }, company.Elements("VendorRet").Select(v => (string)v.Element("Name")));
+            }
+        }
+    }
+}
