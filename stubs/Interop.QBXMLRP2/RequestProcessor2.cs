@@ -92,18 +92,17 @@ namespace Interop.QBXMLRP2
             return (string)ret.Element("Name") ?? (string)ret.Element("FullName");
         }
 
-        private string NextId()
+        // IDs and edit sequences come from one counter kept in the company file
+        private int Next()
         {
             int next = (int)company.Attribute("next");
             company.SetAttributeValue("next", next + 1);
-            return next.ToString("X") + "-" + DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            return next;
         }
 
-        private string NextEditSequence()
+        private string NextId()
         {
-            int next = (int)company.Attribute("next");
-            company.SetAttributeValue("next", next + 1);
-            return next.ToString();
+            return Next().ToString("X") + "-" + DateTimeOffset.UtcNow.ToUnixTimeSeconds();
         }
 
         private void Add(string kind, XElement request, XElement response)
@@ -117,7 +116,7 @@ namespace Interop.QBXMLRP2
                 Status(response, 3100, "Error", "The name \"" + name + "\" is already in use.");
                 return;
             }
-            var ret = new XElement(kind + "Ret", new XElement(IsTxn(kind) ? "TxnID" : "ListID", NextId()), new XElement("EditSequence", NextEditSequence()));
+            var ret = new XElement(kind + "Ret", new XElement(IsTxn(kind) ? "TxnID" : "ListID", NextId()), new XElement("EditSequence", Next().ToString()));
             foreach (var field in add.Elements())
                 ret.Add(field.Name.LocalName.EndsWith("Add") ? Line(field, "Add", NextId()) : new XElement(field));
             company.Add(ret);
@@ -191,7 +190,7 @@ namespace Interop.QBXMLRP2
                 else
                     changed.Add(new XElement(field));
             }
-            changed.Element("EditSequence").Value = NextEditSequence();
+            changed.Element("EditSequence").Value = Next().ToString();
             stored.ReplaceWith(changed);
             Status(response, 0, "Info", "Status OK");
             response.Add(new XElement(changed));

@@ -85,7 +85,7 @@ namespace RenriRa.Tests
             int port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
             server = Process.Start(new ProcessStartInfo("python3", "server.py " + port) { WorkingDirectory = Folder, UseShellExecute = false, RedirectStandardError = true });
-            server.ErrorDataReceived += (s, e) => { };
+            // The server logs each request to stderr; read it so that the pipe never fills
             server.BeginErrorReadLine();
             for (int i = 0; ; i++)
             {
