@@ -24,8 +24,10 @@ namespace RenriRa.Tests
                 Assert.Equal(new[] { "7", "Ana+Reyes" }, new[] { reply[0], reply[4] });
                 Assert.NotEmpty(reply[2]);
 
-                Task<string> refused = MainFunction.LogIn(web.Url + "/userLogin.html?uid=admin&pwd=wrong");
-                Assert.True(MessageBoxes.CloseNext(), "no error message was shown");
+                // Off the test thread, which closes the message box, as the user would
+                Task<string> refused = Task.Run(() => MainFunction.LogIn(web.Url + "/userLogin.html?uid=admin&pwd=wrong"));
+                Assert.Equal(1, MessageBoxes.CloseUntilDone(refused));
+                Assert.True(refused.Wait(10000), "the error message was not closed");
                 Assert.Null(refused.Result);
             }
         }

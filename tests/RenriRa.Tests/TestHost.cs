@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using QuickBooksApp.Data;
@@ -167,19 +169,21 @@ namespace RenriRa.Tests
 
     public static class MessageBoxes
     {
-        // Waits for the message box the program opens, then closes it as a user's click does
-        public static bool CloseNext()
+        // Closes each message box that opens while the call runs, as a user's click does, and
+        // counts them
+        public static int CloseUntilDone(Task call)
         {
-            for (int i = 0; i < 100; i++)
+            var shown = new HashSet<Form>();
+            for (int i = 0; i < 200 && !call.IsCompleted; i++)
             {
                 Thread.Sleep(100);
-                foreach (Form box in Application.OpenForms)
+                foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
                 {
-                    box.Invoke((Action)box.Close);
-                    return true;
+                    shown.Add(box);
+                    box.BeginInvoke((Action)box.Close);
                 }
             }
-            return false;
+            return shown.Count;
         }
     }
 }
