@@ -70,7 +70,6 @@ namespace Interop.QBXMLRP2
                         Status(response, 1, "Error", "Unknown request " + name);
                     responses.Add(response);
                 }
-                company.Save(companyFile);
                 return new XDocument(new XElement("QBXML", responses)).ToString();
             }
         }
@@ -120,6 +119,7 @@ namespace Interop.QBXMLRP2
             foreach (var field in add.Elements())
                 ret.Add(field.Name.LocalName.EndsWith("Add") ? Line(field, "Add", NextId()) : new XElement(field));
             company.Add(ret);
+            company.Save(companyFile);
             Status(response, 0, "Info", "Status OK");
             response.Add(new XElement(ret));
         }
@@ -192,6 +192,7 @@ namespace Interop.QBXMLRP2
             }
             changed.Element("EditSequence").Value = Next().ToString();
             stored.ReplaceWith(changed);
+            company.Save(companyFile);
             Status(response, 0, "Info", "Status OK");
             response.Add(new XElement(changed));
         }
