@@ -1505,8 +1505,11 @@ namespace QuickBooksApp.QuickBookDesk
 
             XmlElement qbPOQuert = (XmlElement)qbXMLMsgsRq.AppendChild(doc.CreateElement("PurchaseOrderQueryRq"));
             qbPOQuert.SetAttribute("requestID", "1");
-            // RefNumber here must match the truncated form stored by addPO (at most 11
-            // characters), or no order is found.
+            // RefNumber is cut to 11 characters, the form stored by addPO, or no order is found.
+            if (poNum.Length > 11)
+            {
+                poNum = RenriRa.Form1.getStringFormat(poNum, 11);
+            }
             qbPOQuert.AppendChild(doc.CreateElement("RefNumber")).InnerText = poNum;
             // Line items must be included, or the response has no TxnLineID values for the list to
             // return.
@@ -1593,8 +1596,11 @@ namespace QuickBooksApp.QuickBookDesk
 
             XmlElement qbSOQuery = (XmlElement)qbXMLMsgsRq.AppendChild(doc.CreateElement("SalesOrderQueryRq"));
             qbSOQuery.SetAttribute("requestID", "1");
-            // RefNumber here must match the truncated form stored by addSO and updateSalesOrder
-            // (at most 11 characters).
+            // RefNumber is cut to 11 characters, the form stored by addSO and updateSalesOrder.
+            if (soNum.Length > 11)
+            {
+                soNum = RenriRa.Form1.getStringFormat(soNum, 11);
+            }
             qbSOQuery.AppendChild(doc.CreateElement("RefNumber")).InnerText = soNum;
             // Line items must be included so that TxnLineID values come back for updateSalesOrder.
             qbSOQuery.AppendChild(doc.CreateElement("IncludeLineItems")).InnerText = "true";
