@@ -107,7 +107,8 @@ namespace RenriRa
                         string addVendor = RequestFunction.addVendor(vendor);
                         if (addVendor == "3100")
                         {
-                            RequestFunction.addVendor(vendor + " Vendor");
+                            vendor = vendor + " Vendor";
+                            RequestFunction.addVendor(vendor);
                         }
                     }
                     checkSM = RequestFunction.checkShipMethod(item.carrier);
@@ -167,7 +168,8 @@ namespace RenriRa
                         string addCustomer = RequestFunction.addCustomer(item.name);
                         if (addCustomer == "3100")
                         {
-                            RequestFunction.addCustomer(item.name + " Customer");
+                            item.name = item.name + " Customer";
+                            RequestFunction.addCustomer(item.name);
                         }
                     }
 
