@@ -55,6 +55,8 @@ namespace RenriRa.Tests
             using (var web = new DaltaVio(ws))
             using (var form = new Form1())
             {
+                // A number longer than 11 characters is stored cut, and found again in that form
+                web.SetField("po", "id", "102", "poNum", "PO-2026-000123");
                 web.SignIn();
                 MessageLoop.Run(form.checkPOProperty);
 
@@ -71,12 +73,12 @@ namespace RenriRa.Tests
                 // The next run takes only what changed since the last sync date, and modifies it
                 web.SetField("po", "id", "102", "modifiedTime", DateTimeOffset.UtcNow.ToUnixTimeMilliseconds().ToString());
                 web.SetField("poDetail", "poId", "102", "itemPrice", "9");
-                string txnId = (string)ws.Order("PurchaseOrder", "PO-1002").Element("TxnID");
+                string txnId = (string)ws.Order("PurchaseOrder", "PO-2026-000").Element("TxnID");
                 string untouched = (string)first.Element("EditSequence");
                 MessageLoop.Run(form.checkPOProperty);
 
                 Assert.Equal(3, ws.Company().Elements("PurchaseOrderRet").Count());
-                var changed = ws.Order("PurchaseOrder", "PO-1002");
+                var changed = ws.Order("PurchaseOrder", "PO-2026-000");
                 Assert.Equal(txnId, (string)changed.Element("TxnID"));
                 Assert.Equal("9.00", (string)changed.Element("PurchaseOrderLineRet").Element("Amount"));
                 Assert.Equal(untouched, (string)ws.Order("PurchaseOrder", "PO-1001").Element("EditSequence"));
@@ -84,12 +86,13 @@ namespace RenriRa.Tests
         }
 
         [Fact]
-        public void SalesOrderSyncWritesEveryOrderWithItsCustomer()
+        public void SalesOrderSyncWritesEveryOrderWithItsCustomerThenModifiesAChangedOne()
         {
             using (var ws = new Workspace())
             using (var web = new DaltaVio(ws))
             using (var form = new Form1())
             {
+                web.SetField("so", "id", "203", "soNum", "SO-2026-000456");
                 web.SignIn();
                 MessageLoop.Run(form.checkSOProperty);
 
@@ -101,11 +104,22 @@ namespace RenriRa.Tests
                 // An empty carrierMethod becomes UPS
                 Assert.Equal("UPS", (string)second.Element("FOB"));
                 Assert.Equal(new[] { "9.75", "9.75" }, second.Elements("SalesOrderLineRet").Select(l => (string)l.Element("Amount")));
+
+                // Changed since the last sync, the order with the long number is modified in place
+                web.SetField("so", "id", "203", "modifiedTime", DateTimeOffset.UtcNow.ToUnixTimeMilliseconds().ToString());
+                web.SetField("soDetail", "soId", "203", "itemPrice", "9");
+                string txnId = (string)ws.Order("SalesOrder", "SO-2026-000").Element("TxnID");
+                MessageLoop.Run(form.checkSOProperty);
+
+                Assert.Equal(3, ws.Company().Elements("SalesOrderRet").Count());
+                var changed = ws.Order("SalesOrder", "SO-2026-000");
+                Assert.Equal(txnId, (string)changed.Element("TxnID"));
+                Assert.Equal("9.00", (string)changed.Element("SalesOrderLineRet").Element("Amount"));
             }
         }
 
         [Fact]
-        public void CustomerNameHeldByAVendorAddsNameCustomer()
+        public void NameHeldByTheOtherListAddsAndUsesNameCustomerOrNameVendor()
         {
             using (var ws = new Workspace())
             using (var web = new DaltaVio(ws))
@@ -113,11 +127,18 @@ namespace RenriRa.Tests
             {
                 web.SignIn();
                 RequestFunction.addVendor("Mabolo Foods");
+                RequestFunction.addCustomer("Acme Supply");
                 MessageLoop.Run(form.checkSOProperty);
+                MessageLoop.Run(form.checkPOProperty);
 
                 var company = ws.Company();
-                Assert.Equal(new[] { "Mabolo Foods Customer", "Liloan Hardware" }, company.Elements("CustomerRet").Select(c => (string)c.Element("Name")));
-                Assert.Equal(new[] { "Mabolo Foods" }, company.Elements("VendorRet").Select(v => (string)v.Element("Name")));
+                Assert.Equal(new[] { "Acme Supply", "Mabolo Foods Customer", "Liloan Hardware" }, company.Elements("CustomerRet").Select(c => (string)c.Element("Name")));
+                Assert.Equal(new[] { "Mabolo Foods", "Acme Supply Vendor", "Cebu Traders" }, company.Elements("VendorRet").Select(v => (string)v.Element("Name")));
+                // The second order of each name finds the added record already there, and still refers to it
+                Assert.Equal(new[] { "Mabolo Foods Customer", "Mabolo Foods Customer" },
+                    new[] { "SO-2001", "SO-2002" }.Select(n => (string)ws.Order("SalesOrder", n).Element("CustomerRef").Element("FullName")));
+                Assert.Equal(new[] { "Acme Supply Vendor", "Acme Supply Vendor" },
+                    new[] { "PO-1001", "PO-1002" }.Select(n => (string)ws.Order("PurchaseOrder", n).Element("VendorRef").Element("FullName")));
             }
         }
     }
