@@ -71,16 +71,8 @@ namespace RenriRa.Tests
                 Assert.Equal(DateTime.Today, form.getlastSyncDate());
 
                 // The next run takes only what changed since the last sync date, and modifies it
-                web.SetField("po", "id", "102", "modifiedTime", DateTimeOffset.UtcNow.ToUnixTimeMilliseconds().ToString());
-                web.SetField("poDetail", "poId", "102", "itemPrice", "9");
-                string txnId = (string)ws.Order("PurchaseOrder", "PO-2026-000").Element("TxnID");
                 string untouched = (string)first.Element("EditSequence");
-                MessageLoop.Run(form.checkPOProperty);
-
-                Assert.Equal(3, ws.Company().Elements("PurchaseOrderRet").Count());
-                var changed = ws.Order("PurchaseOrder", "PO-2026-000");
-                Assert.Equal(txnId, (string)changed.Element("TxnID"));
-                Assert.Equal("9.00", (string)changed.Element("PurchaseOrderLineRet").Element("Amount"));
+                SyncChangedOrderAgain(ws, web, form.checkPOProperty, "po", "102", "PurchaseOrder", "PO-2026-000");
                 Assert.Equal(untouched, (string)ws.Order("PurchaseOrder", "PO-1001").Element("EditSequence"));
             }
         }
@@ -106,16 +98,24 @@ namespace RenriRa.Tests
                 Assert.Equal(new[] { "9.75", "9.75" }, second.Elements("SalesOrderLineRet").Select(l => (string)l.Element("Amount")));
 
                 // Changed since the last sync, the order with the long number is modified in place
-                web.SetField("so", "id", "203", "modifiedTime", DateTimeOffset.UtcNow.ToUnixTimeMilliseconds().ToString());
-                web.SetField("soDetail", "soId", "203", "itemPrice", "9");
-                string txnId = (string)ws.Order("SalesOrder", "SO-2026-000").Element("TxnID");
-                MessageLoop.Run(form.checkSOProperty);
-
-                Assert.Equal(3, ws.Company().Elements("SalesOrderRet").Count());
-                var changed = ws.Order("SalesOrder", "SO-2026-000");
-                Assert.Equal(txnId, (string)changed.Element("TxnID"));
-                Assert.Equal("9.00", (string)changed.Element("SalesOrderLineRet").Element("Amount"));
+                SyncChangedOrderAgain(ws, web, form.checkSOProperty, "so", "203", "SalesOrder", "SO-2026-000");
             }
+        }
+
+        // Marks an order of table (po or so) changed now with every line price at 9, runs the sync
+        // again, and checks that the order was modified in place: still three orders, the same
+        // TxnID, and the new amount
+        private static void SyncChangedOrderAgain(Workspace ws, DaltaVio web, Action sync, string table, string id, string kind, string refNumber)
+        {
+            web.SetField(table, "id", id, "modifiedTime", DateTimeOffset.UtcNow.ToUnixTimeMilliseconds().ToString());
+            web.SetField(table + "Detail", table + "Id", id, "itemPrice", "9");
+            string txnId = (string)ws.Order(kind, refNumber).Element("TxnID");
+            MessageLoop.Run(sync);
+
+            Assert.Equal(3, ws.Company().Elements(kind + "Ret").Count());
+            var changed = ws.Order(kind, refNumber);
+            Assert.Equal(txnId, (string)changed.Element("TxnID"));
+            Assert.Equal("9.00", (string)changed.Element(kind + "LineRet").Element("Amount"));
         }
 
         [Fact]
