@@ -23,17 +23,22 @@ namespace RenriRa
         {   
             MessageBox.Show(GlobalData.url);
             MessageBox.Show(GlobalData.Uname);
-            MessageBox.Show(GlobalData.Pass);
+            MessageBox.Show(new string('*', GlobalData.Pass.Length));
 
             RequestFunction.login();
 
             //Call Login Function
-            var url = GlobalData.url + "/userLogin.html?uid=" + GlobalData.Uname + "&pwd=" + GlobalData.Pass;
+            var url = GlobalData.url + "/userLogin.html?uid=" + Uri.EscapeDataString(GlobalData.Uname) + "&pwd=" + Uri.EscapeDataString(GlobalData.Pass);
             var response = await MainFunction.LogIn(url);
-            string userInfo = response.Replace("+", " ");
+            // A refused login gives null, after LogIn has shown its error
+            string userInfo = (response ?? "").Replace("+", " ");
             
             //Splite the Result From DaltaVio
             string[] userInfoArr = userInfo.Split(new string[] { "~" }, StringSplitOptions.None);
+            if (userInfoArr.Length < 5)
+            {
+                return;
+            }
 
             GlobalData.sessionID = userInfoArr[2];
             GlobalData.userID = userInfoArr[0];
