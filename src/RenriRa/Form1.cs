@@ -187,7 +187,7 @@ namespace RenriRa
                     checkSO = RequestFunction.checkSONumber(item.soNum);
                     if (checkSO[0] == "500")
                     {
-                        RequestFunction.addSO(item.name, item.soNum, item.poNum, item.carrierMethod, "2017-06-18", item.carrierMethod, totalSO, totalSO);
+                        RequestFunction.addSO(item.name, item.soNum, item.poNum, item.carrierMethod, item.shipDate, item.carrierMethod, totalSO, totalSO);
                        }
                     else if(checkSO[0] == "0")
                     {
