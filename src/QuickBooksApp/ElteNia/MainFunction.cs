@@ -60,6 +60,8 @@ namespace QuickBooksApp.ElteNia
 
             //Get the response from request URI
             HttpResponseMessage response = await strConObj.PostAsync(table, reqBody);
+            // An error status throws here, so its body is not read as records
+            response.EnsureSuccessStatusCode();
             var responseBody = await response.Content.ReadAsStringAsync();
             var responseString = responseBody;
           
@@ -68,9 +70,9 @@ namespace QuickBooksApp.ElteNia
            
 
 
-            // Every "\n"-separated line becomes one record, so a trailing newline in the reply
-            // also yields a line that is parsed like the others.
-            var lines = responseString.Split(new[] { "\n" }, StringSplitOptions.None);
+            // Every non-empty "\n"-separated line becomes one record, so a trailing newline or an
+            // empty reply yields no record of its own.
+            var lines = responseString.Split(new[] { "\n" }, StringSplitOptions.RemoveEmptyEntries);
 
             List<T> returnList = new List<T>();
             for (int i = 0; i < lines.Length; i++)
