@@ -364,7 +364,7 @@ namespace QuickBooksApp.QuickBookDesk
         }
 
         /// <summary>
-        /// All values are fixed literals, and any exception is caught and dropped.
+        /// All values are fixed literals, and any exception is caught and shown.
         /// </summary>
         public void addSalesOrder()
         {
@@ -490,15 +490,16 @@ namespace QuickBooksApp.QuickBookDesk
                 GlobalData.input = doc.OuterXml;
                 rp.ProcessRequest(GlobalData.ticket, GlobalData.input);
             }
-            catch(Exception)
+            catch(Exception ea)
             {
+                MessageBox.Show(ea.ToString());
             }
         }
 
         public static void addSO(string custName, string soNum, string poNum, string carrierMethod, string shipDate, string carrier, string taxAmt, string nonTaxAmt)
         {
             // Any exception, including a failure from truncation or ProcessRequest, is caught and
-            // dropped, so the caller gets no result or status from this method.
+            // shown, and the caller gets no result or status from this method.
             try
             {
                 GlobalData.input = null;
@@ -584,9 +585,9 @@ namespace QuickBooksApp.QuickBookDesk
                 GlobalData.input = doc.OuterXml;
                 rp.ProcessRequest(GlobalData.ticket, GlobalData.input);
             }
-            catch
+            catch (Exception ea)
             {
-
+                MessageBox.Show(ea.ToString());
             }
         }
 
