@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using System.Threading.Tasks;
+using System.Net.Http;
 using QuickBooksApp.Data;
 using QuickBooksApp.ElteNia;
 using QuickBooksApp.QuickBookDesk;
@@ -15,25 +15,32 @@ namespace RenriRa.Tests
     public class SyncTests
     {
         [Fact]
-        public void LogInAnswersTheUserAndShowsErrorForAWrongPassword()
+        public void LoadLogsInSetsUpTheHostAndSyncsOrStopsAtARefusedLogin()
         {
             using (var ws = new Workspace())
             using (var web = new DaltaVio(ws))
             {
-                var reply = MainFunction.LogIn(web.Url + "/userLogin.html?uid=admin&pwd=secret").Result.Split('~');
-                Assert.Equal(new[] { "7", "Ana+Reyes" }, new[] { reply[0], reply[4] });
-                Assert.NotEmpty(reply[2]);
+                // The password is shown hidden
+                Assert.Equal(new[] { web.Url, "admin", "******" }, MessageBoxes.LoadForm());
+                Assert.Equal(new[] { "7", "Ana Reyes" }, new[] { GlobalData.userID, GlobalData.fullname });
+                Assert.NotEmpty(GlobalData.sessionID);
+                var company = ws.Company();
+                Assert.Equal("Tax Account", (string)company.Element("AccountRet").Element("Name"));
+                Assert.Equal(new[] { "Item Tax", "Item Non-Tax" }, company.Elements("ItemOtherChargeRet").Select(i => (string)i.Element("Name")));
+                Assert.Equal(new[] { 3, 3 }, new[] { company.Elements("PurchaseOrderRet").Count(), company.Elements("SalesOrderRet").Count() });
 
-                // Off the test thread, which closes the message box, as the user would
-                Task<string> refused = Task.Run(() => MainFunction.LogIn(web.Url + "/userLogin.html?uid=admin&pwd=wrong"));
-                Assert.Equal(1, MessageBoxes.CloseUntilDone(refused));
-                Assert.True(refused.Wait(10000), "the error message was not closed");
-                Assert.Null(refused.Result);
+                // A refused login shows its error and goes no further
+                using (var writer = new CsvFileWriter("DaltaVioCred.csv"))
+                    writer.WriteRow(new CsvRow { web.Url, "admin", "wrong" });
+                var shown = MessageBoxes.LoadForm();
+                Assert.Equal(4, shown.Count);
+                Assert.StartsWith("Error", shown[3]);
+                Assert.Null(GlobalData.ticket);
             }
         }
 
         [Fact]
-        public void GetMapsFieldsByPositionWithTheTrailingComma()
+        public void GetMapsFieldsByPositionAndReadsNoRecordFromAnEmptyOrRefusedReply()
         {
             using (var ws = new Workspace())
             using (var web = new DaltaVio(ws))
@@ -45,6 +52,11 @@ namespace RenriRa.Tests
                 var order = orders[1];
                 Assert.Equal(new[] { "202", "CPO-78", "31", "Mabolo%20Foods", "FedEx", "", "1700100000000", "2023-11-22" },
                     new[] { order.id, order.poNum, order.customerId, order.name, order.carrier, order.carrierMethod, order.modifiedTime, order.shipDate });
+
+                // No rows give no record, and an error status gives none either
+                Assert.Equal("0.00", MainFunction.getPOItemList("999").Result);
+                GlobalData.sessionID = "expired";
+                Assert.IsType<HttpRequestException>(Assert.Throws<AggregateException>(() => MainFunction.getVendor("1").Result).InnerException);
             }
         }
 
@@ -96,6 +108,7 @@ namespace RenriRa.Tests
                 // An empty carrierMethod becomes UPS
                 Assert.Equal("UPS", (string)second.Element("FOB"));
                 Assert.Equal(new[] { "9.75", "9.75" }, second.Elements("SalesOrderLineRet").Select(l => (string)l.Element("Amount")));
+                Assert.Equal("2023-11-22", (string)second.Element("ShipDate"));
 
                 // Changed since the last sync, the order with the long number is modified in place
                 SyncChangedOrderAgain(ws, web, form.checkSOProperty, "so", "203", "SalesOrder", "SO-2026-000");

@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -154,7 +155,9 @@ namespace RenriRa.Tests
             try
             {
                 start();
-                while (loop.pending > 0)
+                // An async void method posts what it throws before it completes, so the queue is
+                // drained after the last one has
+                while (loop.pending > 0 || loop.queue.Count > 0)
                 {
                     Assert.True(loop.queue.TryTake(out var next, 60000), "the program's async work did not finish");
                     next();
@@ -170,20 +173,30 @@ namespace RenriRa.Tests
     public static class MessageBoxes
     {
         // Closes each message box that opens while the call runs, as a user's click does, and
-        // counts them
-        public static int CloseUntilDone(Task call)
+        // returns their texts (read from Mono's message box form)
+        public static List<string> CloseUntilDone(Task call)
         {
-            var shown = new HashSet<Form>();
+            var shown = new Dictionary<Form, string>();
             for (int i = 0; i < 200 && !call.IsCompleted; i++)
             {
                 Thread.Sleep(100);
-                foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
+                foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !(f is Form1)).ToList())
                 {
-                    shown.Add(box);
+                    shown[box] = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
                     box.BeginInvoke((Action)box.Close);
                 }
             }
-            return shown.Count;
+            return shown.Values.ToList();
+        }
+
+        // Opens Form1 as Program.Main does, on a thread of its own that runs its Load to the end;
+        // returns the texts of the message boxes it shows, and rethrows what the Load throws
+        public static List<string> LoadForm()
+        {
+            Task load = Task.Run(() => { using (var form = new Form1()) MessageLoop.Run(form.Show); });
+            var shown = CloseUntilDone(load);
+            Assert.True(load.Wait(10000), "the form's Load did not finish");
+            return shown;
         }
     }
 }
