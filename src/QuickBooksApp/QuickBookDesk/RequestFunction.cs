@@ -59,8 +59,8 @@ namespace QuickBooksApp.QuickBookDesk
             // With stopOnError, processing stops at the first failed request in the message set.
             qbXMLMsgsRq.SetAttribute("onError", "stopOnError");
             // Build Request Message
-            XmlElement vqRq = (XmlElement)qbXMLMsgsRq.AppendChild(doc.CreateElement("VendorQueryRq"));
-            vqRq.SetAttribute("requestID", "2");
+            XmlElement queryRq = (XmlElement)qbXMLMsgsRq.AppendChild(doc.CreateElement("VendorQueryRq"));
+            queryRq.SetAttribute("requestID", "2");
             // The request is written to the working directory, and each call overwrites the
             // previous file of the same name.
             doc.Save("VendorQuery.xml");
@@ -86,8 +86,8 @@ namespace QuickBooksApp.QuickBookDesk
             XmlElement qbXMLMsgsRq = (XmlElement)qbXML.AppendChild(doc.CreateElement("QBXMLMsgsRq"));
             qbXMLMsgsRq.SetAttribute("onError", "stopOnError");
             // Build Request Message
-            XmlElement vqRq = (XmlElement)qbXMLMsgsRq.AppendChild(doc.CreateElement("CustomerQueryRq"));
-            vqRq.SetAttribute("requestID", "2");
+            XmlElement queryRq = (XmlElement)qbXMLMsgsRq.AppendChild(doc.CreateElement("CustomerQueryRq"));
+            queryRq.SetAttribute("requestID", "2");
             doc.Save("CustomerQuery.xml");
 
             GlobalData.input = doc.OuterXml;
@@ -110,8 +110,8 @@ namespace QuickBooksApp.QuickBookDesk
             XmlElement qbXMLMsgsRq = (XmlElement)qbXML.AppendChild(doc.CreateElement("QBXMLMsgsRq"));
             qbXMLMsgsRq.SetAttribute("onError", "stopOnError");
             // Build Request Message
-            XmlElement vqRq = (XmlElement)qbXMLMsgsRq.AppendChild(doc.CreateElement("ClassQueryRq"));
-            vqRq.SetAttribute("requestID", "2");
+            XmlElement queryRq = (XmlElement)qbXMLMsgsRq.AppendChild(doc.CreateElement("ClassQueryRq"));
+            queryRq.SetAttribute("requestID", "2");
             doc.Save("ClassQuery.xml");
 
             GlobalData.input = doc.OuterXml;
@@ -134,8 +134,8 @@ namespace QuickBooksApp.QuickBookDesk
             XmlElement qbXMLMsgsRq = (XmlElement)qbXML.AppendChild(doc.CreateElement("QBXMLMsgsRq"));
             qbXMLMsgsRq.SetAttribute("onError", "stopOnError");
             // Build Request Message
-            XmlElement vqRq = (XmlElement)qbXMLMsgsRq.AppendChild(doc.CreateElement("ShipMethodQueryRq"));
-            vqRq.SetAttribute("requestID", "2");
+            XmlElement queryRq = (XmlElement)qbXMLMsgsRq.AppendChild(doc.CreateElement("ShipMethodQueryRq"));
+            queryRq.SetAttribute("requestID", "2");
             doc.Save("ShipMethodQuery.xml");
 
             GlobalData.input = doc.OuterXml;
@@ -158,8 +158,8 @@ namespace QuickBooksApp.QuickBookDesk
             XmlElement qbXMLMsgsRq = (XmlElement)qbXML.AppendChild(doc.CreateElement("QBXMLMsgsRq"));
             qbXMLMsgsRq.SetAttribute("onError", "stopOnError");
             // Build Request Message
-            XmlElement vqRq = (XmlElement)qbXMLMsgsRq.AppendChild(doc.CreateElement("ItemQueryRq"));
-            vqRq.SetAttribute("requestID", "2");
+            XmlElement queryRq = (XmlElement)qbXMLMsgsRq.AppendChild(doc.CreateElement("ItemQueryRq"));
+            queryRq.SetAttribute("requestID", "2");
             doc.Save("ItemQuery.xml");
 
             GlobalData.input = doc.OuterXml;
@@ -193,7 +193,7 @@ namespace QuickBooksApp.QuickBookDesk
 
             GlobalData.input = doc.OuterXml;
             //Send to QuickBook
-            string RequestXml = rp.ProcessRequest(GlobalData.ticket, GlobalData.input);
+            string response = rp.ProcessRequest(GlobalData.ticket, GlobalData.input);
 
             XmlDocument statusDoc = new XmlDocument();
             statusDoc.XmlResolver = null;
@@ -201,11 +201,11 @@ namespace QuickBooksApp.QuickBookDesk
             statusList.Clear();
             string status = null;
 
-            statusDoc.InnerXml = RequestXml;
+            statusDoc.InnerXml = response;
 
-            XmlNodeList statusCode = statusDoc.GetElementsByTagName("VendorAddRs");
+            XmlNodeList statusNodeList = statusDoc.GetElementsByTagName("VendorAddRs");
 
-            foreach (XmlNode stats in statusCode)
+            foreach (XmlNode stats in statusNodeList)
             {
                 // The last VendorAddRs statusCode is returned, or null when the response has no
                 // such element.
@@ -228,17 +228,17 @@ namespace QuickBooksApp.QuickBookDesk
             XmlElement qbXMLMsgsRq = (XmlElement)qbXML.AppendChild(doc.CreateElement("QBXMLMsgsRq"));
             qbXMLMsgsRq.SetAttribute("onError", "stopOnError");
 
-            XmlElement vendorAdd = (XmlElement)qbXMLMsgsRq.AppendChild(doc.CreateElement("CustomerAddRq"));
-            vendorAdd.SetAttribute("requestID", "1");
+            XmlElement customerAdd = (XmlElement)qbXMLMsgsRq.AppendChild(doc.CreateElement("CustomerAddRq"));
+            customerAdd.SetAttribute("requestID", "1");
 
-            XmlElement vendorAdd1 = (XmlElement)vendorAdd.AppendChild(doc.CreateElement("CustomerAdd"));
-            vendorAdd1.AppendChild(doc.CreateElement("Name")).InnerText = cust;
+            XmlElement customerAdd1 = (XmlElement)customerAdd.AppendChild(doc.CreateElement("CustomerAdd"));
+            customerAdd1.AppendChild(doc.CreateElement("Name")).InnerText = cust;
 
             doc.Save("CustomerAdd.xml");
 
             GlobalData.input = doc.OuterXml;
             //Send to QuickBook
-            string RequestXml = rp.ProcessRequest(GlobalData.ticket, GlobalData.input);
+            string response = rp.ProcessRequest(GlobalData.ticket, GlobalData.input);
 
             XmlDocument statusDoc = new XmlDocument();
             statusDoc.XmlResolver = null;
@@ -246,13 +246,13 @@ namespace QuickBooksApp.QuickBookDesk
             statusList.Clear();
             string status = null;
 
-            statusDoc.InnerXml = RequestXml;
+            statusDoc.InnerXml = response;
 
             // The last CustomerAddRs statusCode is returned, or null when the response has no
             // such element.
-            XmlNodeList statusCode = statusDoc.GetElementsByTagName("CustomerAddRs");
+            XmlNodeList statusNodeList = statusDoc.GetElementsByTagName("CustomerAddRs");
 
-            foreach (XmlNode stats in statusCode)
+            foreach (XmlNode stats in statusNodeList)
             {
                 status = stats.Attributes["statusCode"].Value;
             }
@@ -308,12 +308,12 @@ namespace QuickBooksApp.QuickBookDesk
             XmlElement qbXMLMsgsRq = (XmlElement)qbXML.AppendChild(doc.CreateElement("QBXMLMsgsRq"));
             qbXMLMsgsRq.SetAttribute("onError", "stopOnError");
 
-            XmlElement qbAccounntAdd = (XmlElement)qbXMLMsgsRq.AppendChild(doc.CreateElement("AccountAddRq"));
-            qbAccounntAdd.SetAttribute("requestID", "2");
+            XmlElement qbAccountAdd = (XmlElement)qbXMLMsgsRq.AppendChild(doc.CreateElement("AccountAddRq"));
+            qbAccountAdd.SetAttribute("requestID", "2");
 
-            XmlElement qbAccounntAdd2 = (XmlElement)qbAccounntAdd.AppendChild(doc.CreateElement("AccountAdd"));
-            qbAccounntAdd2.AppendChild(doc.CreateElement("Name")).InnerText = "Tax Account";
-            qbAccounntAdd2.AppendChild(doc.CreateElement("AccountType")).InnerText = "Expense";
+            XmlElement qbAccountAdd2 = (XmlElement)qbAccountAdd.AppendChild(doc.CreateElement("AccountAdd"));
+            qbAccountAdd2.AppendChild(doc.CreateElement("Name")).InnerText = "Tax Account";
+            qbAccountAdd2.AppendChild(doc.CreateElement("AccountType")).InnerText = "Expense";
 
             doc.Save("AccountAdd.xml");
 
@@ -438,8 +438,8 @@ namespace QuickBooksApp.QuickBookDesk
                 XmlElement qbShipMethodRef = (XmlElement)qbSalesOrderAdd2.AppendChild(doc.CreateElement("ShipMethodRef"));
                 qbShipMethodRef.AppendChild(doc.CreateElement("FullName")).InnerText = "DHL";
 
-                XmlElement qbITambleRef = (XmlElement)qbSalesOrderAdd2.AppendChild(doc.CreateElement("ItemSalesTaxRef"));
-                qbITambleRef.AppendChild(doc.CreateElement("FullName")).InnerText = "County, San Thomas";
+                XmlElement qbItemSalesTaxRef = (XmlElement)qbSalesOrderAdd2.AppendChild(doc.CreateElement("ItemSalesTaxRef"));
+                qbItemSalesTaxRef.AppendChild(doc.CreateElement("FullName")).InnerText = "County, San Thomas";
 
                 qbSalesOrderAdd2.AppendChild(doc.CreateElement("IsManuallyClosed")).InnerText = "false";
 
@@ -706,11 +706,11 @@ namespace QuickBooksApp.QuickBookDesk
             qbPurchaseOrderLineRef.AppendChild(doc.CreateElement("Other2")).InnerText = "other";
 
 
-            XmlElement qbSalesOrderLineGroupAdd = (XmlElement)qbPurchaseOrderAdd2.AppendChild(doc.CreateElement("PurchaseOrderLineGroupAdd"));
-            XmlElement qbSalesOrderItemGroupRef = (XmlElement)qbSalesOrderLineGroupAdd.AppendChild(doc.CreateElement("ItemGroupRef"));
-            qbSalesOrderItemGroupRef.AppendChild(doc.CreateElement("ListID")).InnerText = "80000031-1576423367";
-            qbSalesOrderItemGroupRef.AppendChild(doc.CreateElement("FullName")).InnerText = "package";
-            qbSalesOrderLineGroupAdd.AppendChild(doc.CreateElement("Quantity")).InnerText = "1";
+            XmlElement qbPurchaseOrderLineGroupAdd = (XmlElement)qbPurchaseOrderAdd2.AppendChild(doc.CreateElement("PurchaseOrderLineGroupAdd"));
+            XmlElement qbPurchaseOrderItemGroupRef = (XmlElement)qbPurchaseOrderLineGroupAdd.AppendChild(doc.CreateElement("ItemGroupRef"));
+            qbPurchaseOrderItemGroupRef.AppendChild(doc.CreateElement("ListID")).InnerText = "80000031-1576423367";
+            qbPurchaseOrderItemGroupRef.AppendChild(doc.CreateElement("FullName")).InnerText = "package";
+            qbPurchaseOrderLineGroupAdd.AppendChild(doc.CreateElement("Quantity")).InnerText = "1";
 
             doc.Save("PurchaseOrder.xml");
 
@@ -1007,13 +1007,13 @@ namespace QuickBooksApp.QuickBookDesk
             qbPurchaseOrderLineRef.AppendChild(doc.CreateElement("Other1")).InnerText = "other";
             qbPurchaseOrderLineRef.AppendChild(doc.CreateElement("Other2")).InnerText = "other";
 
-            XmlElement qbSalesOrderLineGroupAdd = (XmlElement)qbPurchaseOrderAdd2.AppendChild(doc.CreateElement("PurchaseOrderLineGroupMod"));
-            qbSalesOrderLineGroupAdd.AppendChild(doc.CreateElement("TxnLineID")).InnerText = "8394-1576467294";
+            XmlElement qbPurchaseOrderLineGroupAdd = (XmlElement)qbPurchaseOrderAdd2.AppendChild(doc.CreateElement("PurchaseOrderLineGroupMod"));
+            qbPurchaseOrderLineGroupAdd.AppendChild(doc.CreateElement("TxnLineID")).InnerText = "8394-1576467294";
             
-            XmlElement qbSalesOrderItemGroupRef = (XmlElement)qbSalesOrderLineGroupAdd.AppendChild(doc.CreateElement("ItemGroupRef"));
-            qbSalesOrderItemGroupRef.AppendChild(doc.CreateElement("ListID")).InnerText = "80000031-1576423367";
-            qbSalesOrderItemGroupRef.AppendChild(doc.CreateElement("FullName")).InnerText = "package";
-            qbSalesOrderLineGroupAdd.AppendChild(doc.CreateElement("Quantity")).InnerText = "4";
+            XmlElement qbPurchaseOrderItemGroupRef = (XmlElement)qbPurchaseOrderLineGroupAdd.AppendChild(doc.CreateElement("ItemGroupRef"));
+            qbPurchaseOrderItemGroupRef.AppendChild(doc.CreateElement("ListID")).InnerText = "80000031-1576423367";
+            qbPurchaseOrderItemGroupRef.AppendChild(doc.CreateElement("FullName")).InnerText = "package";
+            qbPurchaseOrderLineGroupAdd.AppendChild(doc.CreateElement("Quantity")).InnerText = "4";
 
             doc.Save("UpdatePurchaseOrder.xml");
 
@@ -1194,8 +1194,8 @@ namespace QuickBooksApp.QuickBookDesk
             XmlElement qbShipMethodRef = (XmlElement)qbSalesOrderAdd2.AppendChild(doc.CreateElement("ShipMethodRef"));
             qbShipMethodRef.AppendChild(doc.CreateElement("FullName")).InnerText = "DHL";
 
-            XmlElement qbITambleRef = (XmlElement)qbSalesOrderAdd2.AppendChild(doc.CreateElement("ItemSalesTaxRef"));
-            qbITambleRef.AppendChild(doc.CreateElement("FullName")).InnerText = "County, San Thomas";
+            XmlElement qbItemSalesTaxRef = (XmlElement)qbSalesOrderAdd2.AppendChild(doc.CreateElement("ItemSalesTaxRef"));
+            qbItemSalesTaxRef.AppendChild(doc.CreateElement("FullName")).InnerText = "County, San Thomas";
 
             qbSalesOrderAdd2.AppendChild(doc.CreateElement("IsManuallyClosed")).InnerText = "false";
 
@@ -1262,11 +1262,11 @@ namespace QuickBooksApp.QuickBookDesk
             XmlElement qbXMLMsgsRq = (XmlElement)qbXML.AppendChild(doc.CreateElement("QBXMLMsgsRq"));
             qbXMLMsgsRq.SetAttribute("onError", "stopOnError");
 
-            XmlElement qbVendorQuert = (XmlElement)qbXMLMsgsRq.AppendChild(doc.CreateElement("VendorQueryRq"));
-            qbVendorQuert.SetAttribute("requestID", "1");
+            XmlElement qbVendorQuery = (XmlElement)qbXMLMsgsRq.AppendChild(doc.CreateElement("VendorQueryRq"));
+            qbVendorQuery.SetAttribute("requestID", "1");
             // The match is on FullName, so the exact name given decides whether the vendor is
             // found.
-            qbVendorQuert.AppendChild(doc.CreateElement("FullName")).InnerText = vName;
+            qbVendorQuery.AppendChild(doc.CreateElement("FullName")).InnerText = vName;
 
             GlobalData.input = doc.OuterXml;
             //Process Request
@@ -1305,9 +1305,9 @@ namespace QuickBooksApp.QuickBookDesk
             XmlElement qbXMLMsgsRq = (XmlElement)qbXML.AppendChild(doc.CreateElement("QBXMLMsgsRq"));
             qbXMLMsgsRq.SetAttribute("onError", "stopOnError");
 
-            XmlElement qbVendorQuert = (XmlElement)qbXMLMsgsRq.AppendChild(doc.CreateElement("CustomerQueryRq"));
-            qbVendorQuert.SetAttribute("requestID", "1");
-            qbVendorQuert.AppendChild(doc.CreateElement("FullName")).InnerText = cName;
+            XmlElement qbCustomerQuery = (XmlElement)qbXMLMsgsRq.AppendChild(doc.CreateElement("CustomerQueryRq"));
+            qbCustomerQuery.SetAttribute("requestID", "1");
+            qbCustomerQuery.AppendChild(doc.CreateElement("FullName")).InnerText = cName;
 
             GlobalData.input = doc.OuterXml;
             //Process Request
@@ -1346,9 +1346,9 @@ namespace QuickBooksApp.QuickBookDesk
 
             // This only queries other-charge items, so an item of another type with the same name
             // is not reported here.
-            XmlElement qbVendorQuert = (XmlElement)qbXMLMsgsRq.AppendChild(doc.CreateElement("ItemOtherChargeQueryRq"));
-            qbVendorQuert.SetAttribute("requestID", "1");
-            qbVendorQuert.AppendChild(doc.CreateElement("FullName")).InnerText = iName;
+            XmlElement qbItemQuery = (XmlElement)qbXMLMsgsRq.AppendChild(doc.CreateElement("ItemOtherChargeQueryRq"));
+            qbItemQuery.SetAttribute("requestID", "1");
+            qbItemQuery.AppendChild(doc.CreateElement("FullName")).InnerText = iName;
 
             GlobalData.input = doc.OuterXml;
             //Process Request
@@ -1385,11 +1385,11 @@ namespace QuickBooksApp.QuickBookDesk
             XmlElement qbXMLMsgsRq = (XmlElement)qbXML.AppendChild(doc.CreateElement("QBXMLMsgsRq"));
             qbXMLMsgsRq.SetAttribute("onError", "stopOnError");
 
-            XmlElement qbVendorQuert = (XmlElement)qbXMLMsgsRq.AppendChild(doc.CreateElement("AccountQueryRq"));
-            qbVendorQuert.SetAttribute("requestID", "1");
+            XmlElement qbAccountQuery = (XmlElement)qbXMLMsgsRq.AppendChild(doc.CreateElement("AccountQueryRq"));
+            qbAccountQuery.SetAttribute("requestID", "1");
             // The name must stay identical to the one used in addTaxAccount and in the AccountRef
             // of addItemOtherCharge.
-            qbVendorQuert.AppendChild(doc.CreateElement("FullName")).InnerText = "Tax Account";
+            qbAccountQuery.AppendChild(doc.CreateElement("FullName")).InnerText = "Tax Account";
 
             GlobalData.input = doc.OuterXml;
             //Process Request
@@ -1426,9 +1426,9 @@ namespace QuickBooksApp.QuickBookDesk
             XmlElement qbXMLMsgsRq = (XmlElement)qbXML.AppendChild(doc.CreateElement("QBXMLMsgsRq"));
             qbXMLMsgsRq.SetAttribute("onError", "stopOnError");
 
-            XmlElement qbVendorQuert = (XmlElement)qbXMLMsgsRq.AppendChild(doc.CreateElement("SalesRepQueryRq"));
-            qbVendorQuert.SetAttribute("requestID", "1");
-            qbVendorQuert.AppendChild(doc.CreateElement("FullName")).InnerText = repName;
+            XmlElement qbSalesRepQuery = (XmlElement)qbXMLMsgsRq.AppendChild(doc.CreateElement("SalesRepQueryRq"));
+            qbSalesRepQuery.SetAttribute("requestID", "1");
+            qbSalesRepQuery.AppendChild(doc.CreateElement("FullName")).InnerText = repName;
 
             GlobalData.input = doc.OuterXml;
             //Process Request
@@ -1465,9 +1465,9 @@ namespace QuickBooksApp.QuickBookDesk
             XmlElement qbXMLMsgsRq = (XmlElement)qbXML.AppendChild(doc.CreateElement("QBXMLMsgsRq"));
             qbXMLMsgsRq.SetAttribute("onError", "stopOnError");
 
-            XmlElement qbVendorQuert = (XmlElement)qbXMLMsgsRq.AppendChild(doc.CreateElement("ShipMethodQueryRq"));
-            qbVendorQuert.SetAttribute("requestID", "1");
-            qbVendorQuert.AppendChild(doc.CreateElement("FullName")).InnerText = shpName;
+            XmlElement qbShipMethodQuery = (XmlElement)qbXMLMsgsRq.AppendChild(doc.CreateElement("ShipMethodQueryRq"));
+            qbShipMethodQuery.SetAttribute("requestID", "1");
+            qbShipMethodQuery.AppendChild(doc.CreateElement("FullName")).InnerText = shpName;
 
             GlobalData.input = doc.OuterXml;
             //Process Request
@@ -1504,17 +1504,17 @@ namespace QuickBooksApp.QuickBookDesk
             XmlElement qbXMLMsgsRq = (XmlElement)qbXML.AppendChild(doc.CreateElement("QBXMLMsgsRq"));
             qbXMLMsgsRq.SetAttribute("onError", "stopOnError");
 
-            XmlElement qbPOQuert = (XmlElement)qbXMLMsgsRq.AppendChild(doc.CreateElement("PurchaseOrderQueryRq"));
-            qbPOQuert.SetAttribute("requestID", "1");
+            XmlElement qbPOQuery = (XmlElement)qbXMLMsgsRq.AppendChild(doc.CreateElement("PurchaseOrderQueryRq"));
+            qbPOQuery.SetAttribute("requestID", "1");
             // RefNumber is cut to 11 characters, the form stored by addPO, or no order is found.
             if (poNum.Length > 11)
             {
                 poNum = RenriRa.Form1.getStringFormat(poNum, 11);
             }
-            qbPOQuert.AppendChild(doc.CreateElement("RefNumber")).InnerText = poNum;
+            qbPOQuery.AppendChild(doc.CreateElement("RefNumber")).InnerText = poNum;
             // Line items must be included, or the response has no TxnLineID values for the list to
             // return.
-            qbPOQuert.AppendChild(doc.CreateElement("IncludeLineItems")).InnerText = "true";
+            qbPOQuery.AppendChild(doc.CreateElement("IncludeLineItems")).InnerText = "true";
             GlobalData.input = doc.OuterXml;
             //Process Request
             string response = rp.ProcessRequest(GlobalData.ticket, GlobalData.input);
