@@ -83,7 +83,6 @@ namespace RenriRa
                 {
                     string vendor;
                     string totalPO;
-                    string totalPOItem;
                     string checkVendor;
                     string checkSM;
                     List<string>  checkPO = new List<string>();
@@ -121,7 +120,6 @@ namespace RenriRa
                     {
                         RequestFunction.addShipMethod(item.carrier);
                     }
-                    checkPO.Clear();
                     checkPO = RequestFunction.checkPONumber(item.poNum);
                     if (checkPO[0] == "500")
                     {
@@ -183,7 +181,6 @@ namespace RenriRa
                     {
                         RequestFunction.addShipMethod(item.carrier);
                     }
-                    checkSO.Clear();
                     checkSO = RequestFunction.checkSONumber(item.soNum);
                     if (checkSO[0] == "500")
                     {
@@ -243,8 +240,7 @@ namespace RenriRa
 
         public static string getStringFormat(string text, int charLength)
         {
-            String subString = null;
-            subString = text.Substring(0, charLength);
+            String subString = text.Substring(0, charLength);
             return subString;
         }
 

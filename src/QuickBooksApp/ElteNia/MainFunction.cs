@@ -63,22 +63,20 @@ namespace QuickBooksApp.ElteNia
             // An error status throws here, so its body is not read as records
             response.EnsureSuccessStatusCode();
             var responseBody = await response.Content.ReadAsStringAsync();
-            var responseString = responseBody;
           
             //test log file
-            testLogFile(responseString);
+            testLogFile(responseBody);
            
 
 
             // Every non-empty "\n"-separated line becomes one record, so a trailing newline or an
             // empty reply yields no record of its own.
-            var lines = responseString.Split(new[] { "\n" }, StringSplitOptions.RemoveEmptyEntries);
+            var lines = responseBody.Split(new[] { "\n" }, StringSplitOptions.RemoveEmptyEntries);
 
             List<T> returnList = new List<T>();
             for (int i = 0; i < lines.Length; i++)
             {
-                T poObj = default(T);
-                poObj = Activator.CreateInstance<T>();
+                T poObj = Activator.CreateInstance<T>();
                 var components = lines[i].Split(new[] { "~" }, StringSplitOptions.None);
                 var v = 0;
 
@@ -127,7 +125,7 @@ namespace QuickBooksApp.ElteNia
             finally
             {
                 if (outputFile != null)
-                    ((IDisposable)outputFile).Dispose();
+                    outputFile.Dispose();
             }
         }
 
@@ -178,7 +176,6 @@ namespace QuickBooksApp.ElteNia
             string poItemStr = null;
 
             List<QuickBooksApp.meldevex.model.PurchaseItem> itemList = new List<QuickBooksApp.meldevex.model.PurchaseItem>();
-            itemList.Clear();
             QuickBooksApp.meldevex.model.PurchaseItem lineItem = new QuickBooksApp.meldevex.model.PurchaseItem();
 
             itemList = await QuickBooksApp.ElteNia.MainFunction.Get<QuickBooksApp.meldevex.model.PurchaseItem>("list(poDetail)?indexes=poId[:" + poId + "]&fields=itemPrice,isTaxed", "", lineItem);
@@ -231,7 +228,6 @@ namespace QuickBooksApp.ElteNia
             string soItemStr = null;
 
             List<QuickBooksApp.meldevex.model.SalesItem> itemList = new List<QuickBooksApp.meldevex.model.SalesItem>();
-            itemList.Clear();
             QuickBooksApp.meldevex.model.SalesItem lineItem = new QuickBooksApp.meldevex.model.SalesItem();
 
             itemList = await QuickBooksApp.ElteNia.MainFunction.Get<QuickBooksApp.meldevex.model.SalesItem>("list(soDetail)?indexes=soId[:" + soId + "]&fields=itemPrice,isTaxed", "", lineItem);

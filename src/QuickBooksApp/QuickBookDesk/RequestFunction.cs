@@ -197,8 +197,6 @@ namespace QuickBooksApp.QuickBookDesk
 
             XmlDocument statusDoc = new XmlDocument();
             statusDoc.XmlResolver = null;
-            List<string> statusList = new List<string>();
-            statusList.Clear();
             string status = null;
 
             statusDoc.InnerXml = response;
@@ -242,8 +240,6 @@ namespace QuickBooksApp.QuickBookDesk
 
             XmlDocument statusDoc = new XmlDocument();
             statusDoc.XmlResolver = null;
-            List<string> statusList = new List<string>();
-            statusList.Clear();
             string status = null;
 
             statusDoc.InnerXml = response;
@@ -1522,7 +1518,6 @@ namespace QuickBooksApp.QuickBookDesk
             XmlDocument statusDoc = new XmlDocument();
             statusDoc.XmlResolver = null;
             List < string > responseList = new List<string>();
-            responseList.Clear();
             string statusCode = null;
             string tId = null;
             string eSeq = null;
@@ -1613,7 +1608,6 @@ namespace QuickBooksApp.QuickBookDesk
             XmlDocument statusDoc = new XmlDocument();
             statusDoc.XmlResolver = null;
             List<string> responseList = new List<string>();
-            responseList.Clear();
             string statusCode = null;
             string tId = null;
             string eSeq = null;
