@@ -7,7 +7,8 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using QuickBooksApp.meldevex;
 using System.Reflection;
-using QuickBooksApp.ElteNia;
+using QuickBooksApp.meldevex.model;
+using QuickBooksApp.Data;
 
 
 namespace QuickBooksApp.ElteNia
@@ -51,10 +52,10 @@ namespace QuickBooksApp.ElteNia
         public static async Task<List<T>> Get<T>(string table, string headers, T model)
         {
             var strConObj = new HttpClient();
-            strConObj.BaseAddress = new Uri(QuickBooksApp.Data.GlobalData.url);
+            strConObj.BaseAddress = new Uri(GlobalData.url);
             var reqBody = new FormUrlEncodedContent(new[]
                        {
-                            new KeyValuePair<string,string>("sessId",QuickBooksApp.Data.GlobalData.sessionID),
+                            new KeyValuePair<string,string>("sessId",GlobalData.sessionID),
                             new KeyValuePair<string,string>("useHdrs",headers),
                 });
 
@@ -145,14 +146,14 @@ namespace QuickBooksApp.ElteNia
         public static async Task<string> getVendor(string id)
         {
             string vendor;
-            QuickBooksApp.meldevex.model.Vendor vendorObject = new QuickBooksApp.meldevex.model.Vendor();
-            List<QuickBooksApp.meldevex.model.Vendor> vendorList = new List<QuickBooksApp.meldevex.model.Vendor>();
+            Vendor vendorObject = new Vendor();
+            List<Vendor> vendorList = new List<Vendor>();
 
             //Get the String from Quickbooks API
 
             vendor = null;
 
-            vendorList = await QuickBooksApp.ElteNia.MainFunction.Get<QuickBooksApp.meldevex.model.Vendor>("list(vendor)?indexes=id[:" + id + "]&fields=" + QuickBooksApp.ElteNia.MainFunction.commaSeparatedString<QuickBooksApp.meldevex.model.Vendor>(vendorObject), "", vendorObject);
+            vendorList = await Get<Vendor>("list(vendor)?indexes=id[:" + id + "]&fields=" + commaSeparatedString<Vendor>(vendorObject), "", vendorObject);
 
 
             // If several rows come back, the last one's name wins. With no rows, the method
@@ -175,10 +176,10 @@ namespace QuickBooksApp.ElteNia
             double notTaxedAmt;
             string poItemStr = null;
 
-            List<QuickBooksApp.meldevex.model.PurchaseItem> itemList = new List<QuickBooksApp.meldevex.model.PurchaseItem>();
-            QuickBooksApp.meldevex.model.PurchaseItem lineItem = new QuickBooksApp.meldevex.model.PurchaseItem();
+            List<PurchaseItem> itemList = new List<PurchaseItem>();
+            PurchaseItem lineItem = new PurchaseItem();
 
-            itemList = await QuickBooksApp.ElteNia.MainFunction.Get<QuickBooksApp.meldevex.model.PurchaseItem>("list(poDetail)?indexes=poId[:" + poId + "]&fields=itemPrice,isTaxed", "", lineItem);
+            itemList = await Get<PurchaseItem>("list(poDetail)?indexes=poId[:" + poId + "]&fields=itemPrice,isTaxed", "", lineItem);
             otherAmt = 0.00;
             taxedAmt = 0.00;
             notTaxedAmt = 0.00;
@@ -204,18 +205,18 @@ namespace QuickBooksApp.ElteNia
         {
             SalesOrder soObj = new SalesOrder();
             List<SalesOrder> SOList = new List<SalesOrder>();
-            SOList = await QuickBooksApp.ElteNia.MainFunction.Get<SalesOrder>("list(so)?fields=" + QuickBooksApp.ElteNia.MainFunction.commaSeparatedString<SalesOrder>(soObj), "", soObj);
+            SOList = await Get<SalesOrder>("list(so)?fields=" + commaSeparatedString<SalesOrder>(soObj), "", soObj);
             return SOList;
         }
 
         //get the list of PurchaseOrder
-        public static async Task<List<QuickBooksApp.meldevex.model.PurchaseOrder>> getPOList()
+        public static async Task<List<PurchaseOrder>> getPOList()
         {
-            QuickBooksApp.meldevex.model.PurchaseOrder poObj = new QuickBooksApp.meldevex.model.PurchaseOrder();
-            List<QuickBooksApp.meldevex.model.PurchaseOrder> POList = new List<QuickBooksApp.meldevex.model.PurchaseOrder>();
+            PurchaseOrder poObj = new PurchaseOrder();
+            List<PurchaseOrder> POList = new List<PurchaseOrder>();
             // The PurchaseOrder property order has to line up with this explicit field list,
             // because Get maps fields by position.
-            POList = await QuickBooksApp.ElteNia.MainFunction.Get<QuickBooksApp.meldevex.model.PurchaseOrder>("list(po)?fields=id,poNum,modifiedTime,vendorId,carrier,carrierMethod", "", poObj);
+            POList = await Get<PurchaseOrder>("list(po)?fields=id,poNum,modifiedTime,vendorId,carrier,carrierMethod", "", poObj);
             return POList;
         }
 
@@ -227,10 +228,10 @@ namespace QuickBooksApp.ElteNia
             double notTaxedAmt;
             string soItemStr = null;
 
-            List<QuickBooksApp.meldevex.model.SalesItem> itemList = new List<QuickBooksApp.meldevex.model.SalesItem>();
-            QuickBooksApp.meldevex.model.SalesItem lineItem = new QuickBooksApp.meldevex.model.SalesItem();
+            List<SalesItem> itemList = new List<SalesItem>();
+            SalesItem lineItem = new SalesItem();
 
-            itemList = await QuickBooksApp.ElteNia.MainFunction.Get<QuickBooksApp.meldevex.model.SalesItem>("list(soDetail)?indexes=soId[:" + soId + "]&fields=itemPrice,isTaxed", "", lineItem);
+            itemList = await Get<SalesItem>("list(soDetail)?indexes=soId[:" + soId + "]&fields=itemPrice,isTaxed", "", lineItem);
             otherAmt = 0.00;
             taxedAmt = 0.00;
             notTaxedAmt = 0.00;
