@@ -9,7 +9,7 @@ using Xunit;
 namespace RenriRa.Tests
 {
     /// <summary>
-    /// The host's side of the jobs, through RequestFunction against the request processor stand-in.
+    /// The host's side, through RequestFunction against the request processor stand-in.
     /// </summary>
     public class HostTests
     {

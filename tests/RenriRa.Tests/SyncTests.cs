@@ -9,7 +9,7 @@ using Xunit;
 namespace RenriRa.Tests
 {
     /// <summary>
-    /// The web service's side of the jobs: DaltaVio's replacement read through MainFunction, and
+    /// The web service's side: DaltaVio's replacement read through MainFunction, and
     /// Form1's syncs writing its orders into the request processor stand-in.
     /// </summary>
     public class SyncTests

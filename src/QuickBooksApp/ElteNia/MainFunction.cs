@@ -51,8 +51,8 @@ namespace QuickBooksApp.ElteNia
         /// </summary>
         public static async Task<List<T>> Get<T>(string table, string headers, T model)
         {
-            var strConObj = new HttpClient();
-            strConObj.BaseAddress = new Uri(GlobalData.url);
+            var client = new HttpClient();
+            client.BaseAddress = new Uri(GlobalData.url);
             var reqBody = new FormUrlEncodedContent(new[]
                        {
                             new KeyValuePair<string,string>("sessId",GlobalData.sessionID),
@@ -60,7 +60,7 @@ namespace QuickBooksApp.ElteNia
                 });
 
             //Get the response from request URI
-            HttpResponseMessage response = await strConObj.PostAsync(table, reqBody);
+            HttpResponseMessage response = await client.PostAsync(table, reqBody);
             // An error status throws here, so its body is not read as records
             response.EnsureSuccessStatusCode();
             var responseBody = await response.Content.ReadAsStringAsync();
@@ -77,7 +77,7 @@ namespace QuickBooksApp.ElteNia
             List<T> returnList = new List<T>();
             for (int i = 0; i < lines.Length; i++)
             {
-                T poObj = Activator.CreateInstance<T>();
+                T rowObj = Activator.CreateInstance<T>();
                 var components = lines[i].Split(new[] { "~" }, StringSplitOptions.None);
                 var v = 0;
 
@@ -91,10 +91,10 @@ namespace QuickBooksApp.ElteNia
                     PropertyInfo prop = type.GetProperty(item.Name);
                     // Every value is set as a string, so each mapped property must accept a
                     // string.
-                    prop.SetValue(poObj, components[v]);
+                    prop.SetValue(rowObj, components[v]);
                     v++;
                 }
-                returnList.Add(poObj);
+                returnList.Add(rowObj);
             }
 
 
